@@ -10,7 +10,7 @@ using UnityEngine.SceneManagement;
 public class Jeep_scene1_Manger : MonoBehaviour
 {
     /// <summary>
-    /// c1 is the current tyre set (1 to 5, back to 0 after the fifth), c2 the current sticker (1 to
+    /// c1 is the current tyre set (1 to 5, back to 1 after the fifth), c2 the current sticker (1 to
     /// 6, back to 0 after the sixth); c3 is not read here.
     /// </summary>
     public int c1, c2, c3;
@@ -136,7 +136,7 @@ public class Jeep_scene1_Manger : MonoBehaviour
     {
         GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
         allfalse();
-        c1++;
+        c1 = c1 % 5 + 1;
 
         if (c1 == 1)
         {
@@ -167,10 +167,8 @@ public class Jeep_scene1_Manger : MonoBehaviour
         }
         if (c1 == 5)
         {
-            // After the fifth pair c1 is 0, so the next press shows pair 1. If Next is pressed
-            // while c1 is 0, Next_button_P matches no branch and the scene is left without a
-            // drive-off.
-            c1 = 0;
+            // c1 stays 5 while the fifth pair shows, so Next_button_P drives off with it; the
+            // next press shows pair 1.
             GameObject.Find("car-7-tyre").GetComponent<SpriteRenderer>().enabled = true;
             GameObject.Find("car-7-tyre (1)").GetComponent<SpriteRenderer>().enabled = true;
         }
