@@ -25,11 +25,11 @@ public class iTween : MonoBehaviour
     public static void MoveTo(GameObject target, Hashtable args)
     {
         iTween tween = target.AddComponent<iTween>();
-        tween.islocal = args["islocal"] is bool local && local;
+        tween.islocal = (bool)args["islocal"];
         tween.from = tween.islocal ? target.transform.localPosition : target.transform.position;
         tween.to = (Vector3)args["position"];
-        tween.time = args["time"] is float t ? t : 1f;
-        tween.easetype = args["easetype"] is EaseType e ? e : EaseType.easeInOutBack;
+        tween.time = (float)args["time"];
+        tween.easetype = (EaseType)args["easetype"];
     }
 
     void Update()

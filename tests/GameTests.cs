@@ -167,8 +167,9 @@ public class GameTests
     public void ADisabledButtonsClickDoesNotReachItsMethod()
     {
         Jeep_wash_manger wash = Wash(0);
-        Assert.False(Scenes.Click("brush-btn", wash.Button_2));
-        Assert.False(wash.cleaning_brush.activeSelf);
+        Assert.True(Scenes.Click("water-shower", wash.Button_1));
+        Assert.False(Scenes.Click("water-shower", wash.Button_1));
+        Assert.Equal(1, wash.Shower_counter);
         Jeep_scene1_Manger scene = Scene1(0);
         Assert.True(Scenes.Click("color-btn", scene.Paint_Button));
         Assert.False(Scenes.Click("color-btn", scene.Paint_Button));
