@@ -16,6 +16,8 @@ public class Jeep_scene1_Manger : MonoBehaviour
     public int c1, c2, c3;
     public GameObject hide_1, hide_2, hide_3, hide_4, hide_5, hide_6;
     public GameObject bg_2, bg_3, bg_4;
+    // The body that Start shows for Car_Selection; the colour buttons tint it.
+    string body = "small-jeep-1";
 
     // Start is called before the first frame update
     void Start()
@@ -33,14 +35,17 @@ public class Jeep_scene1_Manger : MonoBehaviour
         if (GameManager.Instance.Car_Selection == 1)
         {
             GameObject.Find("car-3-upper").GetComponent<SpriteRenderer>().enabled = true;
+            body = "car-3-upper";
         }
         if (GameManager.Instance.Car_Selection == 2)
         {
             GameObject.Find("car-2-upper").GetComponent<SpriteRenderer>().enabled = true;
+            body = "car-2-upper";
         }
         if (GameManager.Instance.Car_Selection == 3)
         {
             GameObject.Find("car-3-upper (1)").GetComponent<SpriteRenderer>().enabled = true;
+            body = "car-3-upper (1)";
         }
         Debug.Log("c2");
     }
@@ -178,15 +183,14 @@ public class Jeep_scene1_Manger : MonoBehaviour
     {
         GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
 
-        // The colour buttons tint only "small-jeep-1". Other bodies picked by Car_Selection keep
-        // their colour.
-        GameObject.Find("small-jeep-1").GetComponent<SpriteRenderer>().color = new Color(0f, 0f, 0f, 1f);
+        // The colour buttons tint the body shown for Car_Selection.
+        GameObject.Find(body).GetComponent<SpriteRenderer>().color = new Color(0f, 0f, 0f, 1f);
     }
     public void color_button2()
     {
         GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
 
-        GameObject.Find("small-jeep-1").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+        GameObject.Find(body).GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
         // Only the white colour button reveals the Next button.
         GameObject.Find("Next-button").gameObject.GetComponent<tk2dButton>().enabled = true;
         GameObject.Find("Next-button").GetComponent<SpriteRenderer>().enabled = true;
@@ -195,26 +199,26 @@ public class Jeep_scene1_Manger : MonoBehaviour
     {
         GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
 
-        GameObject.Find("small-jeep-1").GetComponent<SpriteRenderer>().color = new Color(0f, 1f, 0f, 1f);
+        GameObject.Find(body).GetComponent<SpriteRenderer>().color = new Color(0f, 1f, 0f, 1f);
     }
 
     public void color_button4()
     {
         GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
 
-        GameObject.Find("small-jeep-1").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 0f, 1f);
+        GameObject.Find(body).GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 0f, 1f);
     }
     public void color_button5()
     {
         GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
 
-        GameObject.Find("small-jeep-1").GetComponent<SpriteRenderer>().color = new Color(1f, 0f, 0f, 1f);
+        GameObject.Find(body).GetComponent<SpriteRenderer>().color = new Color(1f, 0f, 0f, 1f);
     }
     public void color_button6()
     {
         GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
 
-        GameObject.Find("small-jeep-1").GetComponent<SpriteRenderer>().color = new Color(1f, 0.92f, 0.016f, 1f);
+        GameObject.Find(body).GetComponent<SpriteRenderer>().color = new Color(1f, 0.92f, 0.016f, 1f);
     }
 
     public void Next_button()
@@ -228,14 +232,15 @@ public class Jeep_scene1_Manger : MonoBehaviour
         StartCoroutine(Next_button_P());
     }
     /// <summary>
-    /// After a one-second pause, starts the drive-off for the tyre pair in c1. The Home button
+    /// After a one-second pause, starts the drive-off for the tyre pair in c1 (the first pair while
+    /// none was picked, as a sticker or white also reveals Next). The Home button
     /// appears one second later still.
     /// </summary>
     IEnumerator Next_button_P()
     {
         yield return new WaitForSeconds(1f);
 
-        if (c1 == 1)
+        if (c1 <= 1)
         {
             GameObject.Find("look").GetComponent<SpriteRenderer>().enabled = true;
             GameObject.Find("bg").GetComponent<SpriteRenderer>().enabled = false;

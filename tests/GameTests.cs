@@ -225,6 +225,9 @@ public class GameTests
         Scenes.Click("color_button2", scene.color_button2);
         Assert.Equal(new Color(1f, 1f, 1f, 1f), GameObject.Find("small-jeep-1").GetComponent<SpriteRenderer>().color);
         Assert.True(Enabled("Next-button") && Shown("Next-button"));
+        scene = Scene1(1);
+        Scenes.Click("color_button5", scene.color_button5);
+        Assert.Equal(new Color(1f, 0f, 0f, 1f), GameObject.Find("car-3-upper").GetComponent<SpriteRenderer>().color);
     }
 
     [Fact]
@@ -246,6 +249,10 @@ public class GameTests
     {
         Jeep_scene1_Manger scene = DriveOff(3, 2);
         Assert.Equal(new[] { false, false, false, true }, new[] { scene.hide_5, scene.bg_2, scene.bg_3, scene.bg_4 }.Select(b => b.activeSelf));
+        scene = DriveOff(2, 0);
+        Scenes.Run(1f);
+        Assert.Equal(new[] { false, false, true, false }, new[] { scene.hide_5, scene.bg_2, scene.bg_3, scene.bg_4 }.Select(b => b.activeSelf));
+        Assert.True(Enabled("Home-Icon") && Shown("Home-Icon"));
     }
 
     [Fact]
