@@ -58,7 +58,7 @@ public class Jeep_scene1_Manger : MonoBehaviour
     /// <summary>
     /// Hides every tyre pair so that only the pair chosen next stays visible.
     /// </summary>
-    void allfalse()
+    void alltyrefalse()
     {
         GameObject.Find("jeep-2-tyre").GetComponent<SpriteRenderer>().enabled = false;
         GameObject.Find("jeep-2-tyre (1)").GetComponent<SpriteRenderer>().enabled = false;
@@ -74,7 +74,7 @@ public class Jeep_scene1_Manger : MonoBehaviour
     /// <summary>
     /// Hides all six stickers, so at most one is shown at a time.
     /// </summary>
-    void allfalse1()
+    void allstickerfalse()
     {
         GameObject.Find("1").GetComponent<SpriteRenderer>().enabled = false;
         GameObject.Find("1 (1)").GetComponent<SpriteRenderer>().enabled = false;
@@ -98,7 +98,7 @@ public class Jeep_scene1_Manger : MonoBehaviour
     public void Sticker_Button()
     {
         GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
-        allfalse1();
+        allstickerfalse();
         // Increment before the checks, so the first press shows sticker "1"; on the sixth press c2
         // resets to 0, so the seventh press shows "1" again.
         c2++;
@@ -140,7 +140,7 @@ public class Jeep_scene1_Manger : MonoBehaviour
     public void Tyre_Button()
     {
         GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
-        allfalse();
+        alltyrefalse();
         c1 = c1 % 5 + 1;
 
         if (c1 == 1)
