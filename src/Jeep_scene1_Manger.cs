@@ -184,13 +184,13 @@ public class Jeep_scene1_Manger : MonoBehaviour
         GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
 
         // The colour buttons tint the body shown for Car_Selection.
-        GameObject.Find(body).GetComponent<SpriteRenderer>().color = new Color(0f, 0f, 0f, 1f);
+        GameObject.Find(body).GetComponent<SpriteRenderer>().color = Color.black;
     }
     public void color_button2()
     {
         GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
 
-        GameObject.Find(body).GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+        GameObject.Find(body).GetComponent<SpriteRenderer>().color = Color.white;
         // Only the white colour button reveals the Next button.
         GameObject.Find("Next-button").gameObject.GetComponent<tk2dButton>().enabled = true;
         GameObject.Find("Next-button").GetComponent<SpriteRenderer>().enabled = true;
@@ -199,7 +199,7 @@ public class Jeep_scene1_Manger : MonoBehaviour
     {
         GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
 
-        GameObject.Find(body).GetComponent<SpriteRenderer>().color = new Color(0f, 1f, 0f, 1f);
+        GameObject.Find(body).GetComponent<SpriteRenderer>().color = Color.green;
     }
 
     public void color_button4()
@@ -212,13 +212,13 @@ public class Jeep_scene1_Manger : MonoBehaviour
     {
         GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
 
-        GameObject.Find(body).GetComponent<SpriteRenderer>().color = new Color(1f, 0f, 0f, 1f);
+        GameObject.Find(body).GetComponent<SpriteRenderer>().color = Color.red;
     }
     public void color_button6()
     {
         GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
 
-        GameObject.Find(body).GetComponent<SpriteRenderer>().color = new Color(1f, 0.92f, 0.016f, 1f);
+        GameObject.Find(body).GetComponent<SpriteRenderer>().color = Color.yellow;
     }
 
     public void Next_button()
